@@ -33,7 +33,7 @@ namespace MyACDSee
                         {
                               Owner.LoadStatus.Text = "Generating HTML Album, please wait...";
                               // Create album folder
-                              DirectoryInfo albumDir = new DirectoryInfo(Owner.TabsPaths[Owner.PagesTab.SelectedIndex] + @"\_album");
+                              DirectoryInfo albumDir = new DirectoryInfo(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album"));
                               // Creating a folder that already exists does not fail, so the album
                               // can be regenerated in place.
                               albumDir.Create();
@@ -48,7 +48,7 @@ namespace MyACDSee
                                     // The stylesheet path is relative to the process working
                                     // directory; if the file is missing or unreadable, the empty
                                     // catch lets the page be built without it.
-                                    using (StreamReader reader = new StreamReader("HTMLAddons\\default.css"))
+                                    using (StreamReader reader = new StreamReader(Path.Combine("HTMLAddons", "default.css")))
                                     {
                                           HTMLContent += reader.ReadToEnd();
                                     }
@@ -86,11 +86,11 @@ namespace MyACDSee
                                     // their source name, so the page links line up with them; a
                                     // second run overwrites the earlier files with the same
                                     // numbers.
-                                    fullImage.Save(Owner.TabsPaths[Owner.PagesTab.SelectedIndex] + @"\_album\full\" + index.ToString() + @".jpg", ImageFormat.Jpeg);
+                                    fullImage.Save(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "full", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     
                                     // Save in THUMB folder
                                     Bitmap thumb = new Bitmap(fullImage, ((int)fullImage.Width / 6), ((int)fullImage.Height / 6));
-                                    ((Image)thumb).Save(Owner.TabsPaths[Owner.PagesTab.SelectedIndex] + @"\_album\thumb\" + index.ToString() + @".jpg", ImageFormat.Jpeg);
+                                    ((Image)thumb).Save(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "thumb", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     thumb.Dispose();
                                     fullImage.Dispose();
 
@@ -106,7 +106,7 @@ namespace MyACDSee
                               HTMLContent += "</center>\r\n </body>\r\n</html>";
 
                               // Create index.html in album folder
-                              StreamWriter indexFile = File.CreateText(Owner.TabsPaths[Owner.PagesTab.SelectedIndex] + @"\_album\index.html");
+                              StreamWriter indexFile = File.CreateText(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "index.html"));
                               indexFile.WriteLine(HTMLContent);
                               indexFile.Close();
                               

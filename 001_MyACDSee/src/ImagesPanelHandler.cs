@@ -63,7 +63,7 @@ namespace MyACDSee
 				ArrayList imgList = new ArrayList();
 				ArrayList imgNamesList = new ArrayList();
 			
-				FileInfo fi = new FileInfo(physicalpath + @"\myACDSeeCash.macdc2");
+				FileInfo fi = new FileInfo(Path.Combine(physicalpath, "myACDSeeCash.macdc2"));
 
 				if (!fi.Exists)
 				{
@@ -82,7 +82,7 @@ namespace MyACDSee
 					// the files.
 					if (di.LastWriteTime > fi.LastWriteTime)
 					{
-						File.Delete(physicalpath + @"\myACDSeeCash.macdc2") ;
+						File.Delete(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;
 						parentForm.ProgressBarPanel.StepSize = 1;
 						ArrayList temp = GetImageArray(di, fileArr, physicalpath,parentForm.ProgressBarPanel ) ;
 						imgList = (ArrayList)temp[0] ;
@@ -126,7 +126,7 @@ namespace MyACDSee
 					imgLst.Images.Add((Bitmap)imgList[k]) ;										
 					// The image index k matches the ImageList position, because the thumbnails are
 					// added in the same order.
-					AdvancedListViewItem _listviewItem = new AdvancedListViewItem(imgNamesList[k].ToString(), k, physicalpath + "\\" + imgNamesList[k].ToString(), k);
+					AdvancedListViewItem _listviewItem = new AdvancedListViewItem(imgNamesList[k].ToString(), k, Path.Combine(physicalpath, imgNamesList[k].ToString()), k);
                     _listviewItem.BackColor = Color.Silver;
 					_listview.Items.Add(_listviewItem);
 
@@ -137,7 +137,7 @@ namespace MyACDSee
 						i = 0 ;
 					}
 					GC.Collect() ;
-					AdditionalImages.Add(physicalpath + "\\" + imgNamesList[k].ToString()) ;
+					AdditionalImages.Add(Path.Combine(physicalpath, imgNamesList[k].ToString())) ;
 					parentForm.ProgressBarPanel.Step();	
 					i++ ;
 				}
@@ -168,11 +168,12 @@ namespace MyACDSee
 
 
 				
+		public static readonly string [] supported_extentions = {".jpg", ".gif", ".bmp", ".jpeg", ".png", ".tif"} ;
+
 		public static bool IsImage(string fileName)
 		{
 			// This is a substring match, not an extension check. Any name containing one of these
 			// strings anywhere counts as an image, and ".jpeg" is already covered by ".jpg".
-			string [] supported_extentions = {".jpg", ".gif", ".bmp", ".jpeg", ".png", ".tif"} ;
 
 			for(int i = 0; i < supported_extentions.Length ; i++)
 				if (fileName.ToLower().IndexOf(supported_extentions[i]) != -1) return true  ;
@@ -199,7 +200,7 @@ namespace MyACDSee
 					try
 					{		
 						
-						Image _image = Image.FromFile(physicalpath + "\\" + fi.Name) ;						
+						Image _image = Image.FromFile(Path.Combine(physicalpath, fi.Name)) ;						
 						int vwidth = _image.Width ;
 						int vheight = _image.Height ;
 
@@ -235,12 +236,12 @@ namespace MyACDSee
 
 			// The cache holds [thumbnails, names, count] in this order, and GetImageArrayFromCash
 			// reads it back in the same layout.
-			Stream myStream = File.Open(physicalpath + @"\myACDSeeCash.macdc2", FileMode.Create) ;
-			FileInfo fi3 = new FileInfo(physicalpath + @"\myACDSeeCash.macdc2") ;	
+			Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Create) ;
+			FileInfo fi3 = new FileInfo(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;	
 			BinaryFormatter bf = new BinaryFormatter();
 			bf.Serialize(myStream,result) ;
 			myStream.Close() ;
-			File.SetAttributes(physicalpath + @"\myACDSeeCash.macdc2", FileAttributes.Hidden) ;
+			File.SetAttributes(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileAttributes.Hidden) ;
 			return result ;
 		}
 
@@ -249,7 +250,7 @@ namespace MyACDSee
 			ArrayList result = new ArrayList() ;
 
 			BinaryFormatter bf = new BinaryFormatter();						
-			Stream myStream = File.Open(physicalpath + @"\myACDSeeCash.macdc2", FileMode.Open) ;
+			Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Open) ;
 
 			bf = new BinaryFormatter();
 			bf.Binder = new CashBinder();

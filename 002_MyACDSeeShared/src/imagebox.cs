@@ -596,11 +596,11 @@ namespace MyACDSeeShared
 			Bitmap nb = new Bitmap( NewImage , NewImage.Width  ,NewImage.Height );
 			// Writing to the system directory needs rights there. Each call overwrites the same
 			// file.
-			nb.Save( Environment.SystemDirectory +  @"\myACDSeeWallpaper.bmp" , System.Drawing.Imaging.ImageFormat.Bmp );			
+			nb.Save( Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , System.Drawing.Imaging.ImageFormat.Bmp );			
 
-			SDK.SystemParametersInfo(20, 0,  Environment.SystemDirectory +  @"\myACDSeeWallpaper.bmp" , 3);
+			SDK.SystemParametersInfo(20, 0,  Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , 3);
 
-			MessageBox.Show("Wallpaper has been changed " +  Environment.SystemDirectory +  @"\myACDSeeWallpaper.bmp");
+			MessageBox.Show("Wallpaper has been changed " +  Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp"));
 
 		}
 
