@@ -15,8 +15,10 @@ namespace HyperCoder.Win.FileSystemControls
 		public FolderTree()
 		{
 			Nodes = new FolderTreeNodeCollection(base.Nodes);
-			FolderTreeNode desktop = new FolderTreeNode("Desktop", Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
-			desktop.Nodes.Insert(0, new FolderTreeNode("My Computer", ""));
+			// A machine without a Desktop folder gets a Desktop node that stands for no folder.
+			string desktopPath = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+			FolderTreeNode desktop = new FolderTreeNode("Desktop", Directory.Exists(desktopPath) ? desktopPath : "", false);
+			desktop.Nodes.Insert(0, new FolderTreeNode("My Computer", "", true));
 			base.Nodes.Add(desktop);
 			desktop.Expand();
 		}
@@ -73,11 +75,13 @@ namespace HyperCoder.Win.FileSystemControls
 	public class FolderTreeNode : TreeNode
 	{
 		private readonly string filePath;
+		private readonly bool holdsRoots = false;
 		private bool filled = false;
 
-		public FolderTreeNode(string text, string filePath) : base(text)
+		internal FolderTreeNode(string text, string filePath, bool holdsRoots) : base(text)
 		{
 			this.filePath = filePath;
+			this.holdsRoots = holdsRoots;
 			Nodes.Add(new FolderTreeNode());
 		}
 
@@ -98,13 +102,15 @@ namespace HyperCoder.Win.FileSystemControls
 				return;
 			filled = true;
 			Nodes.RemoveAt(Nodes.Count - 1);
-			string[] folders = (filePath == "") ? Environment.GetLogicalDrives() : SubFolders(filePath);
+			string[] folders = holdsRoots ? Environment.GetLogicalDrives() : SubFolders(filePath);
 			foreach (string folder in folders)
-				Nodes.Add(new FolderTreeNode((filePath == "") ? folder : Path.GetFileName(folder), folder));
+				Nodes.Add(new FolderTreeNode(holdsRoots ? folder : Path.GetFileName(folder), folder, false));
 		}
 
 		private static string[] SubFolders(string path)
 		{
+			if (path == "")
+				return new string[0];
 			try
 			{
 				string[] folders = Array.FindAll(Directory.GetDirectories(path), delegate(string folder)

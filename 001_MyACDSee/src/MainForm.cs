@@ -447,6 +447,9 @@ namespace MyACDSee
 		{
 			AdvancedListViewItem item = (AdvancedListViewItem)imagesList.SelectedItems[0];
 			imagebox box = new imagebox();
+			box.AutoScale = false;
+			box.StartPosition = FormStartPosition.Manual;
+			box.Location = Screen.AllScreens[0].Bounds.Location;
 			box.ImagesPaths = (ArrayList)ImagesPathsArray[PagesTab.SelectedIndex];
 			box.CurrentTurn = item.imageTurn;
 			box.initTurn = item.imageTurn;

@@ -392,7 +392,9 @@ namespace MyACDSeeShared
 
 			Picture.Width = NewImage.Width;
 			Picture.Height = NewImage.Height;
-			Picture.Image = NewImage;
+			// A copy in the screen's own pixel format, since Mono's libgdiplus draws no 24-bit
+			// picture (JPEG, BMP) straight onto the screen.
+			Picture.Image = new Bitmap(NewImage);
 
 			// Centres on the form: height 1080 and image 600 give Top 240. An image larger than
 			// the form gets a negative offset and is cropped on both sides.
