@@ -43,5 +43,77 @@ namespace MyACDSee.Tests
 				form.Close();
 			}
 		}
-	}
+	
+		[Fact]
+		public void NewTabKeepsItsOwnFolderAndPictures()
+		{
+			string first = UI.Pictures("a.jpg", "b.png");
+			string second = UI.Pictures("c.jpg");
+			using (MainForm form = UI.OpenMainForm())
+			{
+				FolderTree tree = (FolderTree)form.Controls["FolderTree"];
+				SDK.ExpandToFolder(tree, first);
+				UI.Click(form, "File", "New tab");
+				Assert.Equal(1, form.PagesTab.SelectedIndex);
+				SDK.ExpandToFolder(tree, second);
+
+				Assert.Equal(new string[] {first, second}, new string[] {form.TabsPaths[0], form.TabsPaths[1]});
+				Assert.Equal(2, ((ArrayList)form.ImagesPathsArray[0]).Count);
+				Assert.Equal(Path.Combine(second, "c.jpg"), Assert.Single(((ArrayList)form.ImagesPathsArray[1]).ToArray()));
+				Assert.Equal(2, ((ListView)form.PagesTab.TabPages[0].Controls[0]).Items.Count);
+				Assert.Equal("2 files found (1 images).", form.PagesTab.TabPages[1].ToolTipText);
+				form.Close();
+			}
+		}
+
+		[Fact]
+		public void StartupFolderOpensAndTheLastOneIsRemembered()
+		{
+			string home = UI.Pictures("a.jpg");
+			string other = UI.Pictures("b.jpg");
+			SDK.SetRegistryString("MyACDSeeVersion", "");
+			SDK.CheckRegistryKeys();
+			SDK.SetRegistryString("GEN_HomeFolderMode", "2");
+			SDK.SetRegistryString("GEN_HomeFolderPath", home);
+			using (MainForm form = new MainForm())
+			{
+				form.Show();
+				Assert.Equal(home, form.curFolder);
+				Assert.Single(((ListView)form.PagesTab.SelectedTab.Controls[0]).Items);
+				SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], other);
+				form.Close();
+			}
+			Assert.Equal(other, SDK.GetRegistryString("GEN_HomeFolderPath"));
+		}
+
+		[Fact]
+		public void MissingFolderIsNotFound()
+		{
+			string missing = Path.Combine(Path.GetTempPath(), "no-such-folder");
+			string said = null;
+			using (MainForm form = UI.OpenMainForm())
+			{
+				UI.Modal(delegate { SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], missing); },
+					UI.Message(delegate(string text) { said = text; }));
+				Assert.Equal("", form.curFolder);
+				form.Close();
+			}
+			Assert.Contains("Path '" + missing + "' Not Found.", said);
+		}
+
+		[Fact]
+		public void ChangedFolderIsReadAgainNotFromTheCache()
+		{
+			string folder = UI.Pictures("a.jpg");
+			using (MainForm form = UI.OpenMainForm())
+			{
+				SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], folder);
+				File.SetLastWriteTime(Path.Combine(folder, "myACDSeeCash.macdc2"), System.DateTime.Now.AddMinutes(-1));
+				File.Copy(Path.Combine(folder, "a.jpg"), Path.Combine(folder, "b.jpg"));
+				ImagesPanelHandler.GetFiles(folder, form, (ListView)form.PagesTab.SelectedTab.Controls[0]);
+				Assert.Equal("4 files found (2 images).", form.ObjectsNumber.Text);
+				form.Close();
+			}
+		}
+}
 }

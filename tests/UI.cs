@@ -70,9 +70,11 @@ namespace MyACDSee.Tests
 		{
 			return delegate(Form box)
 			{
+				// Mono's message box draws its text, held in a field of its own.
 				string text = "";
-				foreach (Control control in box.Controls)
-					text += control.Text;
+				foreach (FieldInfo field in box.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+					if (field.FieldType == typeof(string))
+						text += field.GetValue(box);
 				read(text);
 				box.Close();
 			};
@@ -85,9 +87,9 @@ namespace MyACDSee.Tests
 				MenuStrip bar = control as MenuStrip;
 				if (bar == null)
 					continue;
-				foreach (ToolStripMenuItem top in bar.Items)
+				foreach (ToolStripItem top in bar.Items)
 					if (top.Text == menu)
-						foreach (ToolStripItem entry in top.DropDownItems)
+						foreach (ToolStripItem entry in ((ToolStripMenuItem)top).DropDownItems)
 							if (entry.Text == item)
 							{
 								entry.PerformClick();
