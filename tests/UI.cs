@@ -30,6 +30,19 @@ namespace MyACDSee.Tests
 			return form;
 		}
 
+		private class NotYet : Exception
+		{
+		}
+
+		/// <summary>
+		/// Within a step: runs the step again at the next tick until ready.
+		/// </summary>
+		public static void WaitFor(bool ready)
+		{
+			if (!ready)
+				throw new NotYet();
+		}
+
 		/// <summary>
 		/// Calls open, which shows a modal window, and runs each step on the window on top, one
 		/// timer tick apart; the last step is expected to close it.
@@ -37,7 +50,7 @@ namespace MyACDSee.Tests
 		public static void Modal(Action open, params Action<Form>[] steps)
 		{
 			Exception failure = null;
-			int next = 0;
+			int next = 0, ticks = 0;
 			Timer timer = new Timer();
 			timer.Interval = 300;
 			timer.Tick += delegate
@@ -45,7 +58,17 @@ namespace MyACDSee.Tests
 				Form top = Application.OpenForms[Application.OpenForms.Count - 1];
 				try
 				{
-					steps[next++](top);
+					steps[next](top);
+					next++;
+				}
+				catch (NotYet)
+				{
+					if (++ticks > 100)
+					{
+						failure = new TimeoutException("Step " + next + " timed out on " + top.Name);
+						next = steps.Length;
+						top.Close();
+					}
 				}
 				catch (Exception e)
 				{
