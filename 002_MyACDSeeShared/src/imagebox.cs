@@ -256,6 +256,7 @@ namespace MyACDSeeShared
 			// 
 			// mainStatus
 			// 
+			this.mainStatus.BackColor = System.Drawing.SystemColors.Control;
 			this.mainStatus.Location = new System.Drawing.Point(0, 251);
 			this.mainStatus.Name = "mainStatus";
 			this.mainStatus.Panels.AddRange(new System.Windows.Forms.StatusBarPanel[] {
