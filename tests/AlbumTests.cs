@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.IO;
+using System.Windows.Forms;
 using HyperCoder.Win.FileSystemControls;
 using MyACDSeeShared;
 using Xunit;
@@ -32,6 +33,55 @@ namespace MyACDSee.Tests
 				using (Image thumb = Image.FromFile(Path.Combine(album, "thumb", i + ".jpg")))
 					Assert.Equal(new Size(full.Width / 6, full.Height / 6), thumb.Size);
 			}
+		}
+
+		[Fact]
+		public void AlbumStaysInItsFolderWhenAnotherTabIsChosenMidway()
+		{
+			string folder = UI.Pictures("a.jpg", "b.png", "c.jpg");
+			string other = UI.Pictures("d.jpg");
+			using (MainForm form = UI.OpenMainForm())
+			{
+				FolderTree tree = (FolderTree)form.Controls["FolderTree"];
+				SDK.ExpandToFolder(tree, folder);
+				UI.Click(form, "File", "New tab");
+				SDK.ExpandToFolder(tree, other);
+				form.PagesTab.SelectedIndex = 0;
+				Timer user = new Timer();
+				user.Interval = 1;
+				user.Tick += delegate
+				{
+					if (form.LoadStatus.Text.StartsWith("Generating"))
+					{
+						form.PagesTab.SelectedIndex = 1;
+						user.Stop();
+					}
+				};
+				user.Start();
+				UI.Modal(delegate { UI.Click(form, "File", "Create HTML album"); }, UI.Message(delegate(string text) { }));
+				Assert.False(user.Enabled);
+				form.Close();
+			}
+			for (int i = 0; i < 3; i++)
+				Assert.True(File.Exists(Path.Combine(folder, "_album", "thumb", i + ".jpg")));
+			Assert.True(File.Exists(Path.Combine(folder, "_album", "index.html")));
+			Assert.False(Directory.Exists(Path.Combine(other, "_album")));
+		}
+
+		[Fact]
+		public void PictureSmallerThanSixPixelsGetsAOnePixelThumbnail()
+		{
+			string folder = UI.Pictures();
+			using (Bitmap icon = new Bitmap(5, 4))
+				icon.Save(Path.Combine(folder, "icon.png"), System.Drawing.Imaging.ImageFormat.Png);
+			using (MainForm form = UI.OpenMainForm())
+			{
+				SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], folder);
+				UI.Modal(delegate { UI.Click(form, "File", "Create HTML album"); }, UI.Message(delegate(string text) { }));
+				form.Close();
+			}
+			using (Image thumb = Image.FromFile(Path.Combine(folder, "_album", "thumb", "0.jpg")))
+				Assert.Equal(new Size(1, 1), thumb.Size);
 		}
 
 		[Fact]

@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
 using HyperCoder.Win.FileSystemControls;
@@ -113,6 +114,55 @@ namespace MyACDSee.Tests
 				ImagesPanelHandler.GetFiles(folder, form, (ListView)form.PagesTab.SelectedTab.Controls[0]);
 				Assert.Equal("4 files found (2 images).", form.ObjectsNumber.Text);
 				form.Close();
+			}
+		}
+
+		[Fact]
+		public void UnreadableCacheIsRemovedSoTheFolderIsReadAgain()
+		{
+			string folder = UI.Pictures("a.jpg");
+			string cache = Path.Combine(folder, "myACDSeeCash.macdc2");
+			File.WriteAllText(cache, "cut short");
+			File.SetLastWriteTime(cache, System.DateTime.Now.AddMinutes(1));
+			using (MainForm form = UI.OpenMainForm())
+			{
+				UI.Modal(delegate { SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], folder); },
+					UI.Message(delegate(string text) { }));
+				Assert.False(File.Exists(cache));
+				ImagesPanelHandler.GetFiles(folder, form, (ListView)form.PagesTab.SelectedTab.Controls[0]);
+				Assert.Equal("2 files found (1 images).", form.ObjectsNumber.Text);
+				form.Close();
+			}
+		}
+
+		private static void Chattr(string change, string folder)
+		{
+			using (Process chattr = Process.Start("chattr", change + " " + folder))
+			{
+				chattr.WaitForExit();
+				Assert.Equal(0, chattr.ExitCode);
+			}
+		}
+
+		[Fact]
+		public void FolderThatCannotBeWrittenShowsItsThumbnailsWithoutACache()
+		{
+			string folder = UI.Pictures("a.jpg", "b.png");
+			Chattr("+i", folder);
+			try
+			{
+				using (MainForm form = UI.OpenMainForm())
+				{
+					UI.Modal(delegate { SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], folder); },
+						delegate(Form top) { UI.WaitFor(top != form); Assert.Fail("An alert was shown."); });
+					Assert.Equal("3 files found (2 images).", form.ObjectsNumber.Text);
+					Assert.False(File.Exists(Path.Combine(folder, "myACDSeeCash.macdc2")));
+					form.Close();
+				}
+			}
+			finally
+			{
+				Chattr("-i", folder);
 			}
 		}
 }

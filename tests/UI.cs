@@ -80,8 +80,14 @@ namespace MyACDSee.Tests
 					timer.Stop();
 			};
 			timer.Start();
-			open();
-			timer.Dispose();
+			try
+			{
+				open();
+			}
+			finally
+			{
+				timer.Dispose();
+			}
 			if (failure != null)
 				throw failure;
 		}

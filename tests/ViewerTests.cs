@@ -50,12 +50,15 @@ namespace MyACDSee.Tests
 					imagebox box = (imagebox)top;
 					Assert.Equal(Path.Combine(folder, list.Items[1].Text), box.initImagepath);
 					Assert.Same(form.ImagesPathsArray[0], box.ImagesPaths);
+					Image first = ((PictureBox)UI.Field(box, "Picture")).Image;
 					foreach (Keys key in new Keys[] {Keys.Space, Keys.Down, Keys.Back, Keys.Up, Keys.Up})
 					{
 						turns.Add(box.CurrentTurn);
 						Key(box, key);
 					}
 					turns.Add(box.CurrentTurn);
+					// The picture shown before is released once another one replaces it.
+					Assert.Throws<ArgumentException>(() => first.Width);
 					Key(box, Keys.Enter);
 				});
 				Assert.Equal(new int[] {1, 2, 0, 2, 1, 0}, turns.ToArray());

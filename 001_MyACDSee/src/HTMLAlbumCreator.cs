@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -86,11 +87,11 @@ namespace MyACDSee
                                     // their source name, so the page links line up with them; a
                                     // second run overwrites the earlier files with the same
                                     // numbers.
-                                    fullImage.Save(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "full", index.ToString() + ".jpg"), ImageFormat.Jpeg);
+                                    fullImage.Save(Path.Combine(albumDir.FullName, "full", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     
                                     // Save in THUMB folder
-                                    Bitmap thumb = new Bitmap(fullImage, ((int)fullImage.Width / 6), ((int)fullImage.Height / 6));
-                                    ((Image)thumb).Save(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "thumb", index.ToString() + ".jpg"), ImageFormat.Jpeg);
+                                    Bitmap thumb = new Bitmap(fullImage, Math.Max(1, (int)fullImage.Width / 6), Math.Max(1, (int)fullImage.Height / 6));
+                                    ((Image)thumb).Save(Path.Combine(albumDir.FullName, "thumb", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     thumb.Dispose();
                                     fullImage.Dispose();
 
@@ -106,7 +107,7 @@ namespace MyACDSee
                               HTMLContent += "</center>\r\n </body>\r\n</html>";
 
                               // Create index.html in album folder
-                              StreamWriter indexFile = File.CreateText(Path.Combine(Owner.TabsPaths[Owner.PagesTab.SelectedIndex], "_album", "index.html"));
+                              StreamWriter indexFile = File.CreateText(Path.Combine(albumDir.FullName, "index.html"));
                               indexFile.WriteLine(HTMLContent);
                               indexFile.Close();
                               

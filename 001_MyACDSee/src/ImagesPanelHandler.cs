@@ -216,6 +216,7 @@ namespace MyACDSee
 							vheight = int.Parse((vheight / 2).ToString());
 						}
 						Bitmap b = new Bitmap(_image, vwidth, vheight) ;
+						_image.Dispose() ;
 
 						imgList.Add(b) ;						
 						imgNamesList.Add(fi.Name) ;
@@ -235,13 +236,23 @@ namespace MyACDSee
 			result.Add(imgCount) ;						
 
 			// The cache holds [thumbnails, names, count] in this order, and GetImageArrayFromCash
-			// reads it back in the same layout.
-			Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Create) ;
-			FileInfo fi3 = new FileInfo(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;	
-			BinaryFormatter bf = new BinaryFormatter();
-			bf.Serialize(myStream,result) ;
-			myStream.Close() ;
-			File.SetAttributes(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileAttributes.Hidden) ;
+			// reads it back in the same layout. A folder that cannot be written to is shown
+			// without a cache.
+			try
+			{
+				Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Create) ;
+				FileInfo fi3 = new FileInfo(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;	
+				BinaryFormatter bf = new BinaryFormatter();
+				bf.Serialize(myStream,result) ;
+				myStream.Close() ;
+				File.SetAttributes(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileAttributes.Hidden) ;
+			}
+			catch (IOException)
+			{
+			}
+			catch (UnauthorizedAccessException)
+			{
+			}
 			return result ;
 		}
 
@@ -254,7 +265,17 @@ namespace MyACDSee
 
 			bf = new BinaryFormatter();
 			bf.Binder = new CashBinder();
-			result = (ArrayList)bf.Deserialize(myStream);
+			try
+			{
+				result = (ArrayList)bf.Deserialize(myStream);
+			}
+			catch
+			{
+				// A cache that cannot be read is removed, so the next visit reads the folder again.
+				myStream.Close() ;
+				File.Delete(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;
+				throw ;
+			}
 			myStream.Close() ;
 
 			return result ;

@@ -645,6 +645,7 @@ namespace MyACDSee
 			this.SplashScreenLength.Size = new System.Drawing.Size(50, 20);
 			this.SplashScreenLength.TabIndex = 11;
 			this.SplashScreenLength.Text = "0";
+			this.SplashScreenLength.SelectedItemChanged += new System.EventHandler(this.SplashScreenLength_SelectedItemChanged);
 			// 
 			// panel2
 			// 
@@ -1236,6 +1237,12 @@ namespace MyACDSee
 		private void CheckBoxShowSplash_CheckedChanged(object sender, System.EventArgs e)
 		{
 			SplashScreenLength.Enabled = CheckBoxShowSplash.Checked;
+			Apply.Enabled = true;
+		}
+
+		private void SplashScreenLength_SelectedItemChanged(object sender, System.EventArgs e)
+		{
+			Apply.Enabled = true;
 		}
 
 		private void ButtonBrowseHomeFolder_Click(object sender, System.EventArgs e)

@@ -194,16 +194,18 @@ namespace MyACDSeeShared
 			RegistryKey regSubKey = regKeyCU.OpenSubKey("SOFTWARE\\GARRALOR", true);			
 			if (regSubKey == null)
 			{
-				regKeyCU.CreateSubKey("SOFTWARE\\GARRALOR");
+				regSubKey = regKeyCU.CreateSubKey("SOFTWARE\\GARRALOR");
 			}
+			regSubKey.Close();
 			regSubKey = regKeyCU.OpenSubKey("SOFTWARE\\GARRALOR\\MyACDSee", true);			
 			if (regSubKey == null)
 			{
-				regKeyCU.CreateSubKey("SOFTWARE\\GARRALOR\\MyACDSee");
+				regKeyCU.CreateSubKey("SOFTWARE\\GARRALOR\\MyACDSee").Close();
 				// The subkey is reopened writable after creation so the value can be set.
 				regSubKey = regKeyCU.OpenSubKey("SOFTWARE\\GARRALOR\\MyACDSee", true);			
 			}
 			regSubKey.SetValue(regKeyName, regValue);
+			regSubKey.Close();
 		}
 		/*
 				Summary: This function reads registry key value, or returns an empty string if not found
@@ -220,6 +222,7 @@ namespace MyACDSeeShared
 				return "";
 			// A missing value and an empty string both yield "".
 			strConn = (string)regSubkey.GetValue(strConn);
+			regSubkey.Close();
 			if (strConn != null &&strConn.Length > 0)
 				return strConn;
 			return "";

@@ -393,15 +393,18 @@ namespace MyACDSeeShared
 
 			Picture.Width = NewImage.Width;
 			Picture.Height = NewImage.Height;
+			Image OldImage = Picture.Image;
 			// A copy in the screen's own pixel format, since Mono's libgdiplus draws no 24-bit
 			// picture (JPEG, BMP) straight onto the screen.
 			Picture.Image = new Bitmap(NewImage);
+			if (OldImage != null) OldImage.Dispose();
 
 			// Centres on the form: height 1080 and image 600 give Top 240. An image larger than
 			// the form gets a negative offset and is cropped on both sides.
 			Picture.Top = this.Height/2 - NewImage.Height/2;
 			Picture.Left = this.Width / 2 - NewImage.Width / 2;
 
+			NewImage.Dispose();
 			DisplayImageInfo(imagepath);
 
 			System.GC.Collect();		
@@ -420,10 +423,13 @@ namespace MyACDSeeShared
 					// Scales from the file each time, so repeated zooming does not compound
 					// resampling loss.
 					Bitmap nb = new Bitmap( NewImage , width ,height );
+					NewImage.Dispose();
 					
 					Picture.Width = width;
 					Picture.Height = height;
+					Image OldImage = Picture.Image;
 					Picture.Image = nb ;
+					OldImage.Dispose();
 
 					Picture.Top = this.Height/2 - nb.Height/2;
 					Picture.Left = this.Width / 2 - nb.Width / 2;
@@ -453,6 +459,7 @@ namespace MyACDSeeShared
 				Image Bmp =  Image.FromFile(imagepath);
 				this.ImageWidth.Text = "Width: " + Bmp.Width;
 				this.ImageHeight.Text = "Height: "+ Bmp.Height;
+				Bmp.Dispose();
 
 				System.IO.FileInfo f = new FileInfo(imagepath);
 				this.Filename.Text = "File name: " + f.Name;
@@ -600,6 +607,8 @@ namespace MyACDSeeShared
 			// Writing to the system directory needs rights there. Each call overwrites the same
 			// file.
 			nb.Save( Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , System.Drawing.Imaging.ImageFormat.Bmp );			
+			nb.Dispose();
+			NewImage.Dispose();
 
 			SDK.SystemParametersInfo(20, 0,  Path.Combine(Environment.SystemDirectory, "myACDSeeWallpaper.bmp") , 3);
 
