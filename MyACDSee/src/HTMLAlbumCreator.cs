@@ -29,7 +29,7 @@ namespace MyACDSee
                   {
                         // Each tab keeps its own list of image paths at the same index as the tab,
                         // so the selected index picks that tab's pictures and folder.
-                        ArrayList images = (ArrayList)Owner.ImagesPathsArray[(int)Owner.PagesTab.SelectedIndex];
+                        ArrayList images = (ArrayList)Owner.ImagesPathsArray[Owner.PagesTab.SelectedIndex];
                         if (images.Count > 0)
                         {
                               Owner.LoadStatus.Text = "Generating HTML Album, please wait...";
@@ -90,8 +90,8 @@ namespace MyACDSee
                                     fullImage.Save(Path.Combine(albumDir.FullName, "full", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     
                                     // Save in THUMB folder
-                                    Bitmap thumb = new Bitmap(fullImage, Math.Max(1, (int)fullImage.Width / 6), Math.Max(1, (int)fullImage.Height / 6));
-                                    ((Image)thumb).Save(Path.Combine(albumDir.FullName, "thumb", index.ToString() + ".jpg"), ImageFormat.Jpeg);
+                                    Bitmap thumb = new Bitmap(fullImage, Math.Max(1, fullImage.Width / 6), Math.Max(1, fullImage.Height / 6));
+                                    thumb.Save(Path.Combine(albumDir.FullName, "thumb", index.ToString() + ".jpg"), ImageFormat.Jpeg);
                                     thumb.Dispose();
                                     fullImage.Dispose();
 

@@ -70,7 +70,6 @@ namespace MyACDSee
 					ArrayList temp = GetImageArray(di, fileArr, physicalpath,parentForm.ProgressBarPanel ) ;
 					imgList = (ArrayList)temp[0] ;
 					imgNamesList = (ArrayList)temp[1] ;
-					string strCount = (string)temp[2] ;
 				}
 				else
 				{
@@ -87,14 +86,12 @@ namespace MyACDSee
 						ArrayList temp = GetImageArray(di, fileArr, physicalpath,parentForm.ProgressBarPanel ) ;
 						imgList = (ArrayList)temp[0] ;
 						imgNamesList = (ArrayList)temp[1] ;
-						string strCount = (string)temp[2] ;
 					}
 					else
 					{
 						ArrayList temp = GetImageArrayFromCash(physicalpath) ;
 						imgList = (ArrayList)temp[0] ;
 						imgNamesList = (ArrayList)temp[1] ;
-						string strCount = (string)temp[2] ;
 						bLoadFromCash = true ;
 					}
 				}
@@ -209,11 +206,11 @@ namespace MyACDSee
 						// change.
 						while (vwidth > 90)
 						{
-							vwidth = int.Parse((vwidth / 2).ToString());
+							vwidth = vwidth / 2;
 						}
 						while (vheight > 90)
 						{
-							vheight = int.Parse((vheight / 2).ToString());
+							vheight = vheight / 2;
 						}
 						Bitmap b = new Bitmap(_image, vwidth, vheight) ;
 						_image.Dispose() ;
@@ -241,7 +238,6 @@ namespace MyACDSee
 			try
 			{
 				Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Create) ;
-				FileInfo fi3 = new FileInfo(Path.Combine(physicalpath, "myACDSeeCash.macdc2")) ;	
 				BinaryFormatter bf = new BinaryFormatter();
 				bf.Serialize(myStream,result) ;
 				myStream.Close() ;
@@ -263,7 +259,6 @@ namespace MyACDSee
 			BinaryFormatter bf = new BinaryFormatter();						
 			Stream myStream = File.Open(Path.Combine(physicalpath, "myACDSeeCash.macdc2"), FileMode.Open) ;
 
-			bf = new BinaryFormatter();
 			bf.Binder = new CashBinder();
 			try
 			{

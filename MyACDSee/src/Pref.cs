@@ -1122,7 +1122,7 @@ namespace MyACDSee
 
 		private void FSDefBackColor_Click(object sender, System.EventArgs e)
 		{
-			PanelBgColor.BackColor = (Color)ColorTranslator.FromHtml("#000000");
+			PanelBgColor.BackColor = ColorTranslator.FromHtml("#000000");
 			Apply.Enabled = true;
 		}
 

@@ -144,8 +144,7 @@ namespace MyACDSeeShared
 		public static System.Xml.XmlDocument RemoveFavorite(System.Xml.XmlDocument inputDoc, string label)
 		{
 			// The same document instance is modified and returned, not a copy.
-			System.Xml.XmlDocument doc = inputDoc;
-			XmlNodeList nodes = doc.GetElementsByTagName("fav");
+			XmlNodeList nodes = inputDoc.GetElementsByTagName("fav");
 			foreach (XmlNode node in nodes)
 			{
 				// Every "fav" element is expected to carry a "label" attribute; only the first
@@ -157,7 +156,7 @@ namespace MyACDSeeShared
 					break; 
 				}
 			}
-			return doc;
+			return inputDoc;
 		}
 		/*
 				Summary: This function checks whether a favorite node is listed in favorite XmlDocument
@@ -168,8 +167,7 @@ namespace MyACDSeeShared
 		*/
 		public static bool IsFavoriteFound(System.Xml.XmlDocument inputDoc, string label)
 		{
-			System.Xml.XmlDocument doc = inputDoc;
-			XmlNodeList nodes = doc.GetElementsByTagName("fav");
+			XmlNodeList nodes = inputDoc.GetElementsByTagName("fav");
 			foreach (XmlNode node in nodes)
 			{
 				if (node.Attributes["label"].Value == label)
