@@ -214,8 +214,8 @@ namespace MyACDSeeShared
 		*/
 		public static string GetRegistryString(string strConn)
 		{			
-			RegistryKey regKeyLM = Registry.CurrentUser;
-			RegistryKey regSubkey = regKeyLM.OpenSubKey("SOFTWARE\\GARRALOR\\MyACDSee");
+			RegistryKey regKeyCU = Registry.CurrentUser;
+			RegistryKey regSubkey = regKeyCU.OpenSubKey("SOFTWARE\\GARRALOR\\MyACDSee");
 			if (regSubkey == null)
 				return "";
 			// A missing value and an empty string both yield "".

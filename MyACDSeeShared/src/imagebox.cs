@@ -50,10 +50,10 @@ namespace MyACDSeeShared
 		{
 			InitializeComponent();
 
-			Screen[] sceens = Screen.AllScreens ; 
-			Screen Sceen = sceens[0] ; 
-			this.Width = Sceen.Bounds.Width  ; 
-			this.Height = Sceen.Bounds.Height ; 
+			Screen[] screens = Screen.AllScreens ; 
+			Screen screen = screens[0] ; 
+			this.Width = screen.Bounds.Width  ; 
+			this.Height = screen.Bounds.Height ; 
 
 			slideShowTimer.Tick += new EventHandler(MakeSlideTick);
 		}
@@ -202,7 +202,7 @@ namespace MyACDSeeShared
 			this.ZoomIn.BeginGroup = true;
 			this.ZoomIn.ImageIndex = 2;
 			this.ZoomIn.Text = "Zoom In                  +";
-			this.ZoomIn.Activate += new System.EventHandler(this.menuItem5_Click);
+			this.ZoomIn.Activate += new System.EventHandler(this.ZoomIn_Click);
 			// 
 			// ZoomOut
 			// 
@@ -583,7 +583,7 @@ namespace MyACDSeeShared
 			
 		}
 
-		private void menuItem5_Click(object sender, System.EventArgs e)
+		private void ZoomIn_Click(object sender, System.EventArgs e)
 		{		
 			DoubleSize();
 		}
