@@ -55,7 +55,7 @@ namespace MyACDSee
 		private TD.SandBar.ContainerBarClientPanel containerBarClientPanel5;
 		private TD.SandBar.ContainerBar containerBar5;
 		private TD.SandBar.ContainerBarClientPanel containerBarClientPanel6;
-		private MainForm ParentForm;
+		private MainForm MainWindow;
 		private System.Windows.Forms.Button ButtonBrowseHomeFolder;
 		private System.Windows.Forms.TextBox TextBoxHomeFolder;
 		private System.Windows.Forms.RadioButton RadioUseDefaultHome;
@@ -147,7 +147,7 @@ namespace MyACDSee
 				SplashScreenLength.Items.Add(i);
 			}
 
-			ParentForm = form;
+			MainWindow = form;
 
 			/* Update gui with preferences */
 			CheckBoxShowSplash.Checked = (SDK.GetRegistryString("SS_ShowSplashScreen")=="0")?false:true;
@@ -1168,17 +1168,17 @@ namespace MyACDSee
 			// Needs a selected language. An index of -1 cannot be used to index the code list.
 			SDK.SetRegistryString("GEN_DefaultLang",_supportedLanguagesValues[Langs.ComboBox.SelectedIndex].ToString());
 			
-			ParentForm.MenuItemSlideShow.Checked = CheckBoxSlideShow.Checked;
-			ParentForm.MenuItemShowStatusBarInFullScreen.Checked = ShowStatusBar.Checked;
+			MainWindow.MenuItemSlideShow.Checked = CheckBoxSlideShow.Checked;
+			MainWindow.MenuItemShowStatusBarInFullScreen.Checked = ShowStatusBar.Checked;
 			Apply.Enabled = false;
 
 			// The main window's resources are rebuilt only after the combo box changed.
 			// LangChanged is never cleared, so every later apply reloads them again.
 			if (LangChanged == true)
 			{
-				ParentForm.LocalizationObject = new ResourceManager("MyACDSee.lang."+_supportedLanguagesValues[Langs.ComboBox.SelectedIndex].ToString(), System.Reflection.Assembly.GetExecutingAssembly());
-				ParentForm.DefaultLang = _supportedLanguagesValues[Langs.ComboBox.SelectedIndex].ToString();
-				ParentForm.UpdateMainFormUI();
+				MainWindow.LocalizationObject = new ResourceManager("MyACDSee.lang."+_supportedLanguagesValues[Langs.ComboBox.SelectedIndex].ToString(), System.Reflection.Assembly.GetExecutingAssembly());
+				MainWindow.DefaultLang = _supportedLanguagesValues[Langs.ComboBox.SelectedIndex].ToString();
+				MainWindow.UpdateMainFormUI();
 			}
 		}
 
@@ -1301,7 +1301,7 @@ namespace MyACDSee
 		{
 			// Arabic turns the group right-to-left. The row panels are re-docked to the right, so
 			// labels, spinners and buttons line up from the right edge in mirrored order.
-			if (ParentForm.DefaultLang == "ar")
+			if (MainWindow.DefaultLang == "ar")
 			{
 				this.PreferencesGroup.RightToLeft = RightToLeft.Yes;
 				panel2.Dock = System.Windows.Forms.DockStyle.Right;
@@ -1315,41 +1315,41 @@ namespace MyACDSee
 				panel13.Dock = System.Windows.Forms.DockStyle.Right;
 				panel14.Dock = System.Windows.Forms.DockStyle.Right;
 			}
-			else if (ParentForm.RightToLeft == RightToLeft.Yes)
+			else if (MainWindow.RightToLeft == RightToLeft.Yes)
 			{
 				this.PreferencesGroup.RightToLeft = RightToLeft.No;
 			}
 
 			// Captions come from the main window's current resources. This runs on Load, after any
 			// language change applied from an earlier opening of the dialog.
-			ButtonGeneral.Text = ParentForm.LocalizationObject.GetString("General");
-			ButtonFullScreen.Text = ParentForm.LocalizationObject.GetString("FullScreen");
+			ButtonGeneral.Text = MainWindow.LocalizationObject.GetString("General");
+			ButtonFullScreen.Text = MainWindow.LocalizationObject.GetString("FullScreen");
 
-			containerBar4.Text = ParentForm.LocalizationObject.GetString("SplashScreen");
-			containerBar5.Text = ParentForm.LocalizationObject.GetString("StartUpFolder");
-			containerBar6.Text = ParentForm.LocalizationObject.GetString("DefaultLanguage");
-			CheckBoxShowSplash.Text = ParentForm.LocalizationObject.GetString("ShowSplashScreenonstartup");
-			label4.Text = ParentForm.LocalizationObject.GetString("DisplaySplashScreenFor");
-			label1.Text = ParentForm.LocalizationObject.GetString("seconds");
-			RadioUseDefaultHome.Text = ParentForm.LocalizationObject.GetString("UsedefaultMyDesktop");
-			RadioRemember.Text = ParentForm.LocalizationObject.GetString("RememberLastFolder");
-			RadioCustom.Text = ParentForm.LocalizationObject.GetString("Usethefollowingfolder");
+			containerBar4.Text = MainWindow.LocalizationObject.GetString("SplashScreen");
+			containerBar5.Text = MainWindow.LocalizationObject.GetString("StartUpFolder");
+			containerBar6.Text = MainWindow.LocalizationObject.GetString("DefaultLanguage");
+			CheckBoxShowSplash.Text = MainWindow.LocalizationObject.GetString("ShowSplashScreenonstartup");
+			label4.Text = MainWindow.LocalizationObject.GetString("DisplaySplashScreenFor");
+			label1.Text = MainWindow.LocalizationObject.GetString("seconds");
+			RadioUseDefaultHome.Text = MainWindow.LocalizationObject.GetString("UsedefaultMyDesktop");
+			RadioRemember.Text = MainWindow.LocalizationObject.GetString("RememberLastFolder");
+			RadioCustom.Text = MainWindow.LocalizationObject.GetString("Usethefollowingfolder");
 
-			LabelBgColor.Text = ParentForm.LocalizationObject.GetString("Backgroundcolor");
-			ButtonChangeBgColor.Text = ParentForm.LocalizationObject.GetString("Change");
-			FSDefBackColor.Text = ParentForm.LocalizationObject.GetString("Default");
-			containerBar1.Text = ParentForm.LocalizationObject.GetString("Backgroundcolor");
-			containerBar2.Text = ParentForm.LocalizationObject.GetString("SlideShowoptions");
-			containerBar3.Text = ParentForm.LocalizationObject.GetString("Otheroptions");
-			CheckBoxSlideShow.Text = ParentForm.LocalizationObject.GetString("EnableSlideShow");
-			label6.Text = ParentForm.LocalizationObject.GetString("seconds");
-			label5.Text = ParentForm.LocalizationObject.GetString("SlideShowInterval");
-			ShowStatusBar.Text = ParentForm.LocalizationObject.GetString("ShowStatusBar");
-			OK.Text = ParentForm.LocalizationObject.GetString("OK");
-			Cancel.Text = ParentForm.LocalizationObject.GetString("Cancel");
-			Apply.Text = ParentForm.LocalizationObject.GetString("Apply");
-			PreferencesGroup.Text = ParentForm.LocalizationObject.GetString("EditPreferences");
-			this.Text = ParentForm.LocalizationObject.GetString("tPreferences");
+			LabelBgColor.Text = MainWindow.LocalizationObject.GetString("Backgroundcolor");
+			ButtonChangeBgColor.Text = MainWindow.LocalizationObject.GetString("Change");
+			FSDefBackColor.Text = MainWindow.LocalizationObject.GetString("Default");
+			containerBar1.Text = MainWindow.LocalizationObject.GetString("Backgroundcolor");
+			containerBar2.Text = MainWindow.LocalizationObject.GetString("SlideShowoptions");
+			containerBar3.Text = MainWindow.LocalizationObject.GetString("Otheroptions");
+			CheckBoxSlideShow.Text = MainWindow.LocalizationObject.GetString("EnableSlideShow");
+			label6.Text = MainWindow.LocalizationObject.GetString("seconds");
+			label5.Text = MainWindow.LocalizationObject.GetString("SlideShowInterval");
+			ShowStatusBar.Text = MainWindow.LocalizationObject.GetString("ShowStatusBar");
+			OK.Text = MainWindow.LocalizationObject.GetString("OK");
+			Cancel.Text = MainWindow.LocalizationObject.GetString("Cancel");
+			Apply.Text = MainWindow.LocalizationObject.GetString("Apply");
+			PreferencesGroup.Text = MainWindow.LocalizationObject.GetString("EditPreferences");
+			this.Text = MainWindow.LocalizationObject.GetString("tPreferences");
 		}
 	}
 }
