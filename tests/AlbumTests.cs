@@ -47,19 +47,15 @@ namespace MyACDSee.Tests
 				UI.Click(form, "File", "New tab");
 				SDK.ExpandToFolder(tree, other);
 				form.PagesTab.SelectedIndex = 0;
-				Timer user = new Timer();
-				user.Interval = 1;
-				user.Tick += delegate
+				string midway = null;
+				// Runs at the album loop's first Application.DoEvents(), after the first picture.
+				form.BeginInvoke((MethodInvoker)delegate
 				{
-					if (form.LoadStatus.Text.StartsWith("Generating"))
-					{
-						form.PagesTab.SelectedIndex = 1;
-						user.Stop();
-					}
-				};
-				user.Start();
+					midway = form.LoadStatus.Text;
+					form.PagesTab.SelectedIndex = 1;
+				});
 				UI.Modal(delegate { UI.Click(form, "File", "Create HTML album"); }, UI.Message(delegate(string text) { }));
-				Assert.False(user.Enabled);
+				Assert.StartsWith("Generating", midway);
 				form.Close();
 			}
 			for (int i = 0; i < 3; i++)

@@ -94,9 +94,10 @@ namespace MyACDSee.Tests
 			string said = null;
 			using (MainForm form = UI.OpenMainForm())
 			{
+				string before = form.curFolder;
 				UI.Modal(delegate { SDK.ExpandToFolder((FolderTree)form.Controls["FolderTree"], missing); },
 					UI.Message(delegate(string text) { said = text; }));
-				Assert.Equal("", form.curFolder);
+				Assert.Equal(before, form.curFolder);
 				form.Close();
 			}
 			Assert.Contains("Path '" + missing + "' Not Found.", said);
